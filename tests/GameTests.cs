@@ -143,6 +143,28 @@ public class GameTests
     }
 
     [Fact]
+    public void NeedingTheseVoicesLeadsToItsLinesTheHeartAndTheEnd()
+    {
+        Host host = new Host();
+        Walk(host, toAway.Concat(new[] { "1", "1" }).Concat(toMiss).ToArray());
+        string output = Walk(host, "2", "2", "1", "ok", "ok", "ok", "ok", "ok");
+        InOrder(output, "What about this one?", "So you don't need anything else from these voices?\ncan use: 1 (Yes), 2 (No)\n",
+            "Perhaps you need some time to think...", "Remember people don't last forever.", "Enjoy everything you live with the owner of this voice.",
+            "...\ncan use: ok (OK)\nchanged: corazon shown", "I think the time has come.", "Good luck Sam.", "corazon hidden", "The game has quit.");
+    }
+
+    [Fact]
+    public void ForgivingTheOtherVoiceSwapsItAndPlaysEveryLineToTheHeart()
+    {
+        Host host = new Host();
+        Walk(host, toAway.Concat(new[] { "1", "1" }).Concat(toMiss).ToArray());
+        string output = Walk(host, "2", "1", "ok", "ok", "ok", "ok", "ok", "ok", "ok");
+        InOrder(output, "What about this one?", "played audioHombre1", "...", "I know sometimes it's hard to forgive.", "But you don't know when it will be the last time you can do it.",
+            "Remember people don't last forever.", "Enjoy everything you live with the owner of this voice.", "...\ncan use: ok (OK)\nchanged: corazon shown",
+            "I think the time has come.", "Good luck Sam.", "The game has quit.");
+    }
+
+    [Fact]
     public void TheEndingTypesTheFinalLinesInTheVoicesColourAndQuits()
     {
         Host host = new Host();

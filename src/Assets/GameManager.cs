@@ -889,23 +889,23 @@ public class GameManager : MonoBehaviour
                         StartCoroutine(Read("Considera que las personas no somos para siempre."));
                     }
 
-                    else if (id == 45)
+                    else if (id == 47)
                     {
                         StartCoroutine(Read("Disfruta todo lo que vives con la persona que porta esa voz."));
                     }
 
-                    else if (id == 46)
+                    else if (id == 48)
                     {
                         StartCoroutine(Read("..."));
                         corazon.SetActive(true);
                     }
 
-                    else if (id == 47)
+                    else if (id == 49)
                     {
                         StartCoroutine(Read("Creo que el momento ha llegado."));
                     }
 
-                    else if (id == 48)
+                    else if (id == 50)
                     {
                         End();
                         audiosource.PlayOneShot(lastFlashSound);
@@ -927,28 +927,28 @@ public class GameManager : MonoBehaviour
                             StartCoroutine(Read("Quizá debes de darte un tiempo para pensar..."));
                         }
 
-                        else if (id == 44)
+                        else if (id == 45)
                         {
                             StartCoroutine(Read("Considerar que las personas no duran para siempre."));
                         }
 
-                        else if (id == 45)
+                        else if (id == 46)
                         {
                             StartCoroutine(Read("Disfruta todo lo que vives con las personas que portan estas voces."));
                         }
 
-                        else if (id == 46)
+                        else if (id == 47)
                         {
                             StartCoroutine(Read("..."));
                             corazon.SetActive(true);
                         }
 
-                        else if (id == 47)
+                        else if (id == 48)
                         {
                             StartCoroutine(Read("Creo que el momento ha llegado."));
                         }
 
-                        else if (id == 48)
+                        else if (id == 49)
                         {
                             End();
                             audiosource.PlayOneShot(lastFlashSound);
@@ -1488,23 +1488,23 @@ public class GameManager : MonoBehaviour
                         StartCoroutine(Read("Remember people don't last forever."));
                     }
 
-                    else if (id == 45)
+                    else if (id == 47)
                     {
                         StartCoroutine(Read("Enjoy everything you live with the owner of this voice."));
                     }
 
-                    else if (id == 46)
+                    else if (id == 48)
                     {
                         StartCoroutine(Read("..."));
                         corazon.SetActive(true);
                     }
 
-                    else if (id == 47)
+                    else if (id == 49)
                     {
                         StartCoroutine(Read("I think the time has come."));
                     }
 
-                    else if (id == 48)
+                    else if (id == 50)
                     {
                         End();
                         audiosource.PlayOneShot(lastFlashSound);
@@ -1526,28 +1526,28 @@ public class GameManager : MonoBehaviour
                             StartCoroutine(Read("Perhaps you need some time to think..."));
                         }
 
-                        else if (id == 44)
+                        else if (id == 45)
                         {
                             StartCoroutine(Read("Remember people don't last forever."));
                         }
 
-                        else if (id == 45)
+                        else if (id == 46)
                         {
                             StartCoroutine(Read("Enjoy everything you live with the owner of this voice."));
                         }
 
-                        else if (id == 46)
+                        else if (id == 47)
                         {
                             StartCoroutine(Read("..."));
                             corazon.SetActive(true);
                         }
 
-                        else if (id == 47)
+                        else if (id == 48)
                         {
                             StartCoroutine(Read("I think the time has come."));
                         }
 
-                        else if (id == 48)
+                        else if (id == 49)
                         {
                             End();
                             audiosource.PlayOneShot(lastFlashSound);
@@ -1805,19 +1805,19 @@ public class GameManager : MonoBehaviour
                     okButton.SetActive(true);
                 }
             }
-            else if (extrañar2 == false && id == 43)
+            else if (extrañar2 == false && id == 44)
             {
                 print("nope");
                 if (necesitar == true)
                 {
-                    if (id == 43)
+                    if (id == 44)
                     {
                         button1.SetActive(false);
                         button2.SetActive(false);
                         okButton.SetActive(true);
                     }
                 }
-                else if (necesitar == false && id == 43)
+                else if (necesitar == false && id == 44)
                 {
                     button1.SetActive(false);
                     button2.SetActive(false);
