@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public class Host
 {
-    public const string commands = "Commands: 1, 2, 3, ok, credits, type TEXT";
+    const string commands = "Commands: 1, 2, 3, ok, credits, type TEXT";
 
     public readonly GameManager game;
     readonly List<GameObject> objects = new List<GameObject>();
@@ -75,7 +75,7 @@ public class Host
         Settle();
     }
 
-    public InputField field => game.inputfield.GetComponent<InputField>();
+    InputField field => game.inputfield.GetComponent<InputField>();
 
     // Plays one command, runs the frames it sets going and tells what came of it.
     public string Command(string line)
@@ -116,7 +116,7 @@ public class Host
         }
     }
 
-    public void Type(string text)
+    void Type(string text)
     {
         if (game.inputfield.activeSelf)
         {
@@ -151,7 +151,7 @@ public class Host
         string text = game.DialogText.text;
         if (text != seen)
         {
-            if (!text.StartsWith(seen))
+            if (!text.StartsWith(seen, System.StringComparison.Ordinal))
             {
                 Tell();
             }

@@ -10,14 +10,12 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
-        public const double frameLength = 0.01;
+        const double frameLength = 0.01;
 
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-        static readonly List<(long frame, Action call)> due = new List<(long frame, Action call)>();
+        static readonly List<(long at, Action call)> due = new List<(long at, Action call)>();
         static long frame;
-
-        public static double time => frame * frameLength;
 
         public static bool pending => due.Count > 0;
 
@@ -50,7 +48,7 @@ namespace UnityEngine
                     behaviour.Call("Update");
                 }
             }
-            foreach ((long frame, Action call) item in due.Where(item => item.frame <= frame).OrderBy(item => item.frame).ToArray())
+            foreach ((long at, Action call) item in due.Where(item => item.at <= frame).OrderBy(item => item.at).ToArray())
             {
                 if (!quit)
                 {
