@@ -71,7 +71,8 @@ public class Host
         game.okButton.GetComponent<Button>().interactable = false;
         game.creditsButton = Control("credits", "creditsButton", "Credits", true, game.Credits);
 
-        shownBefore = reported = State();
+        shownBefore = Shown();
+        reported = State();
         Settle();
     }
 
@@ -145,8 +146,8 @@ public class Host
     public void Frame()
     {
         PlayerLoop.Frame();
-        Dictionary<string, string> now = State();
-        changes.AddRange(Changes(shownBefore, now, true));
+        Dictionary<string, string> now = Shown();
+        changes.AddRange(Changes(shownBefore, now));
         shownBefore = now;
         string text = game.DialogText.text;
         if (text != seen)
@@ -180,7 +181,7 @@ public class Host
         output.AppendLine("can use: " + (usable.Count > 0 ? string.Join(", ", usable) : "nothing"));
 
         Dictionary<string, string> state = State();
-        changes.AddRange(Changes(reported, state, false));
+        changes.AddRange(Changes(reported, state));
         reported = state;
         changes.AddRange(game.audiosource.played.Skip(clipsTold)
             .GroupBy(clip => clip.name)
@@ -224,15 +225,25 @@ public class Host
         told = true;
     }
 
-    // An object shown or hidden is told each time, other changes only where they stand at the report.
-    static IEnumerable<string> Changes(Dictionary<string, string> before, Dictionary<string, string> now, bool visibility)
+    static IEnumerable<string> Changes(Dictionary<string, string> before, Dictionary<string, string> now)
     {
-        return now.Where(item => (item.Value == "shown" || item.Value == "hidden") == visibility)
-            .Where(item => !before.TryGetValue(item.Key, out string value) || value != item.Value)
+        return now.Where(item => !before.TryGetValue(item.Key, out string value) || value != item.Value)
             .Select(item => item.Key + " " + item.Value);
     }
 
-    // What the report tells of each object when it changes.
+    // Whether each object shows, told each frame it changes: an object, or its image or text turned off, is hidden.
+    Dictionary<string, string> Shown()
+    {
+        Dictionary<string, string> shown = new Dictionary<string, string>();
+        foreach (GameObject gameObject in objects)
+        {
+            Behaviour graphic = (Behaviour)gameObject.GetComponent<Image>() ?? gameObject.GetComponent<Text>();
+            shown[gameObject.name] = gameObject.activeSelf && graphic?.enabled != false ? "shown" : "hidden";
+        }
+        return shown;
+    }
+
+    // The rest of what the report tells of each object, as it stands at the report.
     Dictionary<string, string> State()
     {
         Dictionary<string, string> state = new Dictionary<string, string>();
@@ -240,8 +251,6 @@ public class Host
         {
             Image image = gameObject.GetComponent<Image>();
             Text text = gameObject.GetComponent<Text>();
-            bool shown = gameObject.activeSelf && (image ?? (Behaviour)text)?.enabled != false;
-            state[gameObject.name] = shown ? "shown" : "hidden";
             if (image != null || text != null)
             {
                 state[gameObject.name + " colour"] = (image != null ? image.color : text.color).ToString();
