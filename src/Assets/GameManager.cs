@@ -171,15 +171,15 @@ public class GameManager : MonoBehaviour
     {
         if (curVoice == "male")
         {
-            DialogText.GetComponent<Text>().color = new Color(0.231f, 0.525f, 0.709f, 1f);
+            DialogText.color = new Color(0.231f, 0.525f, 0.709f, 1f);
         }
         else if (curVoice == "female")
         {
-            DialogText.GetComponent<Text>().color = new Color(0.882f, 0.215f, 0.388f, 1f);
+            DialogText.color = new Color(0.882f, 0.215f, 0.388f, 1f);
         }
         else
         {
-            DialogText.GetComponent<Text>().color = new Color(0.882f, 0.215f, 0.388f, 1f);
+            DialogText.color = new Color(0.882f, 0.215f, 0.388f, 1f);
         }
 
         yield return new WaitForSeconds(2);
