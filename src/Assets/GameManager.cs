@@ -44,19 +44,7 @@ public class GameManager : MonoBehaviour
     public AudioClip audioName1;
 
     [Header("Buttons")]
-    public GameObject button1;
-
-    [Header("Buttons")]
-    public GameObject button2;
-
-    [Header("Buttons")]
-    public GameObject button3;
-
-    [Header("Buttons")]
-    public GameObject okButton;
-
-    [Header("Buttons")]
-    public GameObject creditsButton;
+    public GameObject button1, button2, button3, okButton, creditsButton;
 
     public Text inputText;
 
